@@ -11,7 +11,7 @@ namespace ComSystem.BaseClasses.EditDriver
 	public class DriverControl : UserControl, IDriverControl
 	{
 		public string Group;
-		public Hashtable DriverAPIs = new Hashtable();
+		public Hashtable DriverAPIs;
 		protected Dictionary<string, string> m_TitleTbl = new Dictionary<string, string>();
 		Hashtable m_ShowTbl = new Hashtable();
 		Hashtable m_DefaultTbl = null;

@@ -6,7 +6,5 @@ namespace ComSystem.BaseClasses.EditDriver
 {
 	public interface IDriverControl
 	{
-		uint UpdateData(bool bSave);
-		object GetSummary();
 	}
 }
