@@ -288,6 +288,9 @@ namespace ComSystem.Drivers.FENROREX_XSEL
             SignalName SN = new SignalName(this);
             // Modal: execution continues only after the dialog closes.
             SN.ShowDialog();
+            SN.Dispose();
+            // Closed by its title bar, the dialog leaves the flag set; clear it here.
+            SignalFlag = false;
         }
 
         /// <summary>

@@ -296,7 +296,7 @@ namespace ComSystem.Drivers.FENROREX_XSEL
 
 				// Entries carry the device type as a prefix, so the current address is searched as
 				// device type + address; with no match the first entry is selected.
-				if(!SearchIdentifer(strTemp, true))
+				if(!SearchIdentifer(strTemp, true) && lbSignalName.Items.Count > 0)
 				{
                     lbSignalName.SelectedIndex = 0;
 				}
@@ -306,6 +306,10 @@ namespace ComSystem.Drivers.FENROREX_XSEL
 			}
 			catch
 			{
+				MessageBox.Show(controls1, m_resxString.GetString("NotExists"),
+						m_resxString.GetString("TitleWarn"),
+						MessageBoxButtons.OK,
+						MessageBoxIcon.Exclamation);
 			}
 			finally
 			{

@@ -152,6 +152,11 @@ namespace ComSystem.Drivers.FENROREX_XSEL.Tests
 			});
 			Assert.Equal("11", strBrowsed);
 			Assert.Equal("12", page.EditAddress.Text);
+			// Closed by its title bar, the picker no longer overwrites what is typed afterwards.
+			Details(page, dlg => dlg.Close());
+			page.EditAddress.Text = "13";
+			page.Refresh();
+			Assert.Equal("13", page.EditAddress.Text);
 		}
 
 		[Fact]
