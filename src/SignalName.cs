@@ -19,7 +19,7 @@ namespace ComSystem.Drivers.FENROREX_XSEL
                 private int iWindowWidth;
                 private int iWindowHeight;
                 private int iFixedDistance;
-		private DeviceControl controls1 = new DeviceControl();
+		private DeviceControl m_DeviceControl;
 		private System.Windows.Forms.ListBox lbSignalName;
 		private System.Windows.Forms.TextBox tbSearch;
 		private System.Windows.Forms.Button btSearch;
@@ -34,10 +34,10 @@ namespace ComSystem.Drivers.FENROREX_XSEL
 		{
 			// Windows フォーム デザイナ サポートに必要です。
 			InitializeComponent();
-                        controls1 = ctr;
+                        m_DeviceControl = ctr;
 
                         // 組み込みモード選択前のアドレスを保持
-                        oldstrAddress = controls1.strAddress;
+                        oldstrAddress = m_DeviceControl.strAddress;
 
 			// 文言切替え用String
 			m_resxString = new ResourceManager("ComSystem.Drivers.FENROREX_XSEL.String",
@@ -255,23 +255,23 @@ namespace ComSystem.Drivers.FENROREX_XSEL
 			StreamReader sr = null;
 			try
             {
-				sr = File.OpenText(controls1.path);
+				sr = File.OpenText(m_DeviceControl.path);
 				string str;
 				string strxStart = null;
 				string strxEnd = null;
 
 				//入出力部品のデータのみ取得
-                if (controls1.bBitFlg)
+                if (m_DeviceControl.bBitFlg)
                 {
                     // bBitFlg picks the "B" tag formats; the device type fills the format
                     // placeholder.
-                    strxStart = string.Format(m_resxString.GetString("SDFFileTagStartB"), controls1.strDeviceType);
-                    strxEnd = string.Format(m_resxString.GetString("SDFFileTagEndB"), controls1.strDeviceType);
+                    strxStart = string.Format(m_resxString.GetString("SDFFileTagStartB"), m_DeviceControl.strDeviceType);
+                    strxEnd = string.Format(m_resxString.GetString("SDFFileTagEndB"), m_DeviceControl.strDeviceType);
                 }
                 else
                 {
-                    strxStart = string.Format(m_resxString.GetString("SDFFileTagStart"), controls1.strDeviceType);
-                    strxEnd = string.Format(m_resxString.GetString("SDFFileTagEnd"), controls1.strDeviceType);
+                    strxStart = string.Format(m_resxString.GetString("SDFFileTagStart"), m_DeviceControl.strDeviceType);
+                    strxEnd = string.Format(m_resxString.GetString("SDFFileTagEnd"), m_DeviceControl.strDeviceType);
                 }
 
 				//定義開始行の特定
@@ -291,8 +291,8 @@ namespace ComSystem.Drivers.FENROREX_XSEL
 				}
 
 				//信号割付情報とリストマッチング
-                string strTemp = controls1.strAddress;
-				strTemp = controls1.strDeviceType + strTemp;
+                string strTemp = m_DeviceControl.strAddress;
+				strTemp = m_DeviceControl.strDeviceType + strTemp;
 
 				// Entries carry the device type as a prefix, so the current address is searched as
 				// device type + address; with no match the first entry is selected.
@@ -306,7 +306,7 @@ namespace ComSystem.Drivers.FENROREX_XSEL
 			}
 			catch
 			{
-				MessageBox.Show(controls1, m_resxString.GetString("NotExists"),
+				MessageBox.Show(m_DeviceControl, m_resxString.GetString("NotExists"),
 						m_resxString.GetString("TitleWarn"),
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Exclamation);
@@ -321,7 +321,7 @@ namespace ComSystem.Drivers.FENROREX_XSEL
 		{
                         string strSelectName = this.lbSignalName.SelectedItem.ToString();
 
-                        int iSearchIndex = controls1.strDeviceType.Length;
+                        int iSearchIndex = m_DeviceControl.strDeviceType.Length;
                         // 部品名直後のスペース位置を判断するため
                         int iIndex = strSelectName.IndexOf(" ");
                         if (iIndex == -1)
@@ -332,11 +332,11 @@ namespace ComSystem.Drivers.FENROREX_XSEL
                         // space, e.g. device type "AB" and entry "AB12 xyz" give "12". Entries
                         // without a space leave the address unchanged.
                         string strTemp = strSelectName.Substring(iSearchIndex, iIndex - iSearchIndex);
-                        controls1.strAddress = strTemp;
+                        m_DeviceControl.strAddress = strTemp;
                         // Repainting on every selection lets the control preview the address while
                         // browsing; cancel restores the saved one.
-                        controls1.Invalidate();
-                        controls1.Update();
+                        m_DeviceControl.Invalidate();
+                        m_DeviceControl.Update();
 		}
 
 		private void btSelect_Click(object sender, System.EventArgs e)
@@ -378,9 +378,9 @@ namespace ComSystem.Drivers.FENROREX_XSEL
 		private void btCancle_Click(object sender, System.EventArgs e)
 		{
 			// 組み込みモード選択前のアドレスに戻す
-			controls1.strAddress = oldstrAddress;
-			controls1.Invalidate();
-			controls1.Update();
+			m_DeviceControl.strAddress = oldstrAddress;
+			m_DeviceControl.Invalidate();
+			m_DeviceControl.Update();
 
         DeviceControl.SignalFlag = false;
         this.Close();
