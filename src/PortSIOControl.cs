@@ -46,8 +46,7 @@ namespace ComSystem.Drivers.FENROREX_XSEL
             Button bn = this.ControlGet("bnDefault") as Button;
             // Puts the button flush in the bottom-right corner: a 400x300 page with a 75x23 button
             // gives (325, 277).
-            Point pt = new Point(Size.Width - bn.Size.Width, Size.Height - bn.Size.Height);
-            bn.Location = pt;
+            bn.Location = new Point(Size.Width - bn.Size.Width, Size.Height - bn.Size.Height);
 
         }
 

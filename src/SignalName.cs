@@ -291,12 +291,9 @@ namespace ComSystem.Drivers.FENROREX_XSEL
 				}
 
 				//信号割付情報とリストマッチング
-                string strTemp = m_DeviceControl.strAddress;
-				strTemp = m_DeviceControl.strDeviceType + strTemp;
-
 				// Entries carry the device type as a prefix, so the current address is searched as
 				// device type + address; with no match the first entry is selected.
-				if(!SearchIdentifer(strTemp, true) && lbSignalName.Items.Count > 0)
+				if(!SearchIdentifer(m_DeviceControl.strDeviceType + m_DeviceControl.strAddress, true) && lbSignalName.Items.Count > 0)
 				{
                     lbSignalName.SelectedIndex = 0;
 				}
@@ -355,10 +352,7 @@ namespace ComSystem.Drivers.FENROREX_XSEL
 			//空行はじき
 			if(tbSearch.Text.Length != 0)
 			{
-				bool bRet;
-				bRet = SearchIdentifer(tbSearch.Text.ToString(), false);
-
-				if(!bRet)
+				if(!SearchIdentifer(tbSearch.Text, false))
 				{
 					MessageBox.Show(this, m_resxString.GetString("SearchNone"),
 							m_resxString.GetString("TitleInfo"),
