@@ -100,8 +100,8 @@ namespace ComSystem.Drivers.FENROREX_XSEL
 		{
 			// The resource base name is this type's namespace plus ".String", so the resources
 			// must sit at that name in this assembly; a missing "Name" key gives null.
-			string Namespace = string.Format("{0}.String", this.GetType().Namespace);
-			System.Resources.ResourceManager rm = new System.Resources.ResourceManager(Namespace, System.Reflection.Assembly.GetExecutingAssembly());
+			string strBaseName = string.Format("{0}.String", this.GetType().Namespace);
+			System.Resources.ResourceManager rm = new System.Resources.ResourceManager(strBaseName, System.Reflection.Assembly.GetExecutingAssembly());
 			return rm.GetString("Name");
         }
 
@@ -110,8 +110,8 @@ namespace ComSystem.Drivers.FENROREX_XSEL
         public override object GetPropertyMakerName(uint DriverID)
         {
             // Same resource set as GetPropertyName; a missing "MakerName" key gives null.
-            string Namespace = string.Format("{0}.String", this.GetType().Namespace);
-            System.Resources.ResourceManager rm = new System.Resources.ResourceManager(Namespace, System.Reflection.Assembly.GetExecutingAssembly());
+            string strBaseName = string.Format("{0}.String", this.GetType().Namespace);
+            System.Resources.ResourceManager rm = new System.Resources.ResourceManager(strBaseName, System.Reflection.Assembly.GetExecutingAssembly());
             return rm.GetString("MakerName");
         }
 	}
